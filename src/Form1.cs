@@ -24,7 +24,10 @@ namespace DravaTix
 
         private void button1_Click(object sender, EventArgs e)
         {
-             openFileDialog1.ShowDialog();
+             if (openFileDialog1.ShowDialog() != DialogResult.OK)
+             {
+                 return;
+             }
             input_file_txt.Text = openFileDialog1.FileName;
 
         }
@@ -76,12 +79,20 @@ namespace DravaTix
                 client.Connect();
                 // Run chmod first so the freshly uploaded script can be executed; otherwise the
                 // run command below cannot start it.
-                client.RunCommand("chmod +x /mnt/jffs2/myScript.sh");
+                var command = client.RunCommand("chmod +x /mnt/jffs2/myScript.sh");
+                if (command.ExitStatus != 0)
+                {
+                    throw new Exception("Exit status " + command.ExitStatus + ": " + command.Error);
+                }
                 
                 // The script receives the loop count via -l and the log path via -f. That path
                 // must match the one downloaded below, or the download reads a missing or stale
                 // file.
-                client.RunCommand(@"/mnt/jffs2/myScript.sh  -l "+formLoopCount+" -f /tmp/kp.txt");
+                command = client.RunCommand(@"/mnt/jffs2/myScript.sh  -l "+formLoopCount+" -f /tmp/kp.txt");
+                if (command.ExitStatus != 0)
+                {
+                    throw new Exception("Exit status " + command.ExitStatus + ": " + command.Error);
+                }
                
                 client.Disconnect();
             }
@@ -197,7 +208,11 @@ namespace DravaTix
                         {
                             // Wraps the remote path in single quotes, turning each embedded quote
                             // into '\'', so the shell sees it as one literal argument.
-                            client.RunCommand("chmod +x  '" + tokens[1].Replace("'", "'\\''") + "'");
+                            var command = client.RunCommand("chmod +x  '" + tokens[1].Replace("'", "'\\''") + "'");
+                            if (command.ExitStatus != 0)
+                            {
+                                throw new Exception("Exit status " + command.ExitStatus + ": " + command.Error);
+                            }
                           
                         }
                     }

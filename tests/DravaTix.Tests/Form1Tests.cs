@@ -151,10 +151,14 @@ namespace DravaTix
             }
         }
 
-        [Fact]
-        public void RunWithNoDeviceShowsTheErrorAndKeepsTheLog()
+        [Theory]
+        [InlineData("127.0.0.2", Script)]
+        [InlineData("127.0.0.1", "#!/bin/sh\nexit 3\n")]
+        public void RunThatFailsShowsTheErrorAndKeepsTheLog(string ip, string script)
         {
-            using (var form = Open("127.0.0.2", Path.Combine(dir, "script.sh"), "1"))
+            File.WriteAllText("script.sh", script);
+            File.WriteAllText("/tmp/kp.txt", "old log");
+            using (var form = Open(ip, Path.Combine(dir, "script.sh"), "1"))
             {
                 Assert.NotEmpty(Press(form, "Run_button"));
                 Assert.Equal("earlier text", form.Controls["Result"].Text);
