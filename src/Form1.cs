@@ -48,7 +48,7 @@ namespace DravaTix
         /// Runs in order: upload, run, download, each over its own connection. Any failure throws
         /// out to Run_button_Click, so later steps are skipped.
         /// </summary>
-        public void Test_Connect_Handle_HostKeyReceived()
+        public void RunScript()
         {
             string ip = IpTextBox.Text;
             string username = "root";
@@ -136,7 +136,7 @@ namespace DravaTix
 
 
             try {
-                Test_Connect_Handle_HostKeyReceived();
+                RunScript();
 
             } catch (Exception exception)
             {
