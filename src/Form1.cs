@@ -43,6 +43,15 @@ namespace DravaTix
                 return sr.ReadToEnd();
               }
         }
+
+        // A command that exits nonzero throws its status and stderr, so the caller shows them.
+        void CheckExitStatus(SshCommand command)
+        {
+            if (command.ExitStatus != 0)
+            {
+                throw new Exception("Exit status " + command.ExitStatus + ": " + command.Error);
+            }
+        }
         
         /// <summary>
         /// Runs in order: upload, run, download, each over its own connection. Any failure throws
@@ -79,20 +88,12 @@ namespace DravaTix
                 client.Connect();
                 // Run chmod first so the freshly uploaded script can be executed; otherwise the
                 // run command below cannot start it.
-                var command = client.RunCommand("chmod +x /mnt/jffs2/myScript.sh");
-                if (command.ExitStatus != 0)
-                {
-                    throw new Exception("Exit status " + command.ExitStatus + ": " + command.Error);
-                }
+                CheckExitStatus(client.RunCommand("chmod +x /mnt/jffs2/myScript.sh"));
                 
                 // The script receives the loop count via -l and the log path via -f. That path
                 // must match the one downloaded below, or the download reads a missing or stale
                 // file.
-                command = client.RunCommand(@"/mnt/jffs2/myScript.sh  -l "+formLoopCount+" -f /tmp/kp.txt");
-                if (command.ExitStatus != 0)
-                {
-                    throw new Exception("Exit status " + command.ExitStatus + ": " + command.Error);
-                }
+                CheckExitStatus(client.RunCommand(@"/mnt/jffs2/myScript.sh  -l "+formLoopCount+" -f /tmp/kp.txt"));
                
                 client.Disconnect();
             }
@@ -208,11 +209,7 @@ namespace DravaTix
                         {
                             // Wraps the remote path in single quotes, turning each embedded quote
                             // into '\'', so the shell sees it as one literal argument.
-                            var command = client.RunCommand("chmod +x  '" + tokens[1].Replace("'", "'\\''") + "'");
-                            if (command.ExitStatus != 0)
-                            {
-                                throw new Exception("Exit status " + command.ExitStatus + ": " + command.Error);
-                            }
+                            CheckExitStatus(client.RunCommand("chmod +x  '" + tokens[1].Replace("'", "'\\''") + "'"));
                           
                         }
                     }
